@@ -65,5 +65,8 @@ public class _Default : System.Web.UI.Page
 
     private void Page_PreRender(object sender, System.EventArgs e)
     {
+        // Writes the control tree and the posted form to System.Diagnostics.Debug.
+        utils.Debug.displayFormVars(Controls);
+        utils.Debug.DisplayPageViewState(this);
     }
 }
