@@ -10,10 +10,6 @@ using Xunit;
 
 public class WizardTests : IClassFixture<SiteFixture>
 {
-    // Posted fields: hidden inputs (the host's step field renders without a space before value)
-    // and text boxes.
-    private static readonly Regex s_field = new Regex("<input type=\"(?:hidden|text)\" name=\"([^\"]*)\"(?: id=\"[^\"]*\")?\\s*(?:value=\"([^\"]*)\")?");
-
     private readonly HttpClient m_client = new HttpClient();
 
     private string Get(string query = "")
@@ -28,8 +24,8 @@ public class WizardTests : IClassFixture<SiteFixture>
     private string Click(string page, string buttonText, params string[] extra)
     {
         Dictionary<string, string> form = new Dictionary<string, string>();
-        foreach (Match m in s_field.Matches(page))
-            form[HttpUtility.HtmlDecode(m.Groups[1].Value)] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (Match m in Regex.Matches(page, "<input type=\"(?:hidden|text)\"[^>]*>"))
+            form[Attribute(m.Value, "name")] = Attribute(m.Value, "value");
         for (int i = 0; i < extra.Length; i += 2)
             foreach (string name in new List<string>(form.Keys))
                 if (name.EndsWith(extra[i]))
@@ -45,9 +41,15 @@ public class WizardTests : IClassFixture<SiteFixture>
         return Regex.IsMatch(page, "value=\"" + buttonText + "\" disabled=\"disabled\"");
     }
 
+    // The host's step field renders without a space before value, so no space is required.
+    private static string Attribute(string tag, string name)
+    {
+        return HttpUtility.HtmlDecode(Regex.Match(tag, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
+    }
+
     private static string Answer(string page)
     {
-        return Regex.Match(page, "name=\"[^\"]*txtAnswer\"[^>]*?(?:value=\"([^\"]*)\")?[^>]*/>").Groups[1].Value;
+        return Attribute(Regex.Match(page, "<input[^>]*txtAnswer[^>]*>").Value, "value");
     }
 
     [Fact]
@@ -99,6 +101,14 @@ public class WizardTests : IClassFixture<SiteFixture>
     {
         string path = Convert.ToBase64String(Encoding.UTF8.GetBytes("~/Registration_Step3.ascx"));
         Assert.DoesNotContain("Step 3: User name", Click(Get(), null, "DynamicControl", path));
+    }
+
+    [Fact]
+    public void AStepShowsItsAnswerAgainUntilCancel()
+    {
+        string page = Click(Click(Get(), "Next", "txtAnswer", "Alice"), "Back");
+        Assert.Equal("Alice", Answer(page));
+        Assert.Equal("", Answer(Click(page, "Cancel")));
     }
 }
 
