@@ -58,8 +58,9 @@ public class WizardTests : IClassFixture<SiteFixture>
         string page = Get();
         Assert.Contains("Step 1: Name", page);
         Assert.True(Disabled(page, "Back"));
-        Assert.StartsWith("Main menu...", Get("?Registered=True"));
-        Assert.DoesNotContain("Step 1: Name", Get("?Registered=True"));
+        string registered = Get("?Registered=True");
+        Assert.StartsWith("Main menu...", registered);
+        Assert.DoesNotContain("Step 1: Name", registered);
         Assert.Contains("Step 1: Name", Get("?Registered=true"));
     }
 
