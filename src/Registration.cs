@@ -244,9 +244,11 @@ public abstract class Registration : System.Web.UI.UserControl
         // configure the buttons depening on next or previous step
         btnBack.Enabled = !(currentStep.PreviousStep == "Start");
         btnNext.Enabled = !(currentStep.NextStep == "End");
-        // Once renamed to "Finish", the cancel button's click takes the registered branch.
+        // Only the last step names the cancel button "Finish", whose click takes the registered branch.
         if (currentStep.NextStep == "End")
             btnCancel.Text = "Finish";
+        else
+            btnCancel.Text = "Cancel";
     }
 
     private void btnCancel_Click(object sender, System.EventArgs e)

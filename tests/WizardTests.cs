@@ -88,6 +88,8 @@ public class WizardTests : IClassFixture<SiteFixture>
         string page = Click(Click(Get(), "Next"), "Cancel");
         Assert.Contains("Step 1: Name", page);
         Assert.True(Disabled(page, "Back"));
+        page = Click(Click(Click(page, "Next"), "Next"), "Back");
+        Assert.Contains("Step 1: Name", Click(page, "Cancel"));
     }
 
     [Fact]
