@@ -38,7 +38,7 @@ public abstract class DynamicControlHost : System.Web.UI.UserControl
 
     public DynamicControlHost()
     {
-        Init += new System.EventHandler(Init2_Load);
+        Init += new System.EventHandler(RestoreUserControl_Init);
         Init += new System.EventHandler(Page_Init);
         m_strUserControl = "";
     }
@@ -65,7 +65,7 @@ public abstract class DynamicControlHost : System.Web.UI.UserControl
     /// Runs on Init ahead of Page_Init because it is subscribed first; the step must be back in the
     /// tree before view state and postback events are handled.
     /// </summary>
-    private void Init2_Load(object sender, System.EventArgs e)
+    private void RestoreUserControl_Init(object sender, System.EventArgs e)
     {
         // retrieve child UserControl path from the posted form
         if (Page.IsPostBack)
