@@ -42,8 +42,7 @@ public class ProcessBase : System.Web.UI.UserControl, IProcess
     {
         get
         {
-            string functionReturnValue = default(string);
-            return functionReturnValue;
+            return null;
         }
     }
 
@@ -51,8 +50,7 @@ public class ProcessBase : System.Web.UI.UserControl, IProcess
     {
         get
         {
-            string functionReturnValue = default(string);
-            return functionReturnValue;
+            return null;
         }
     }
 
@@ -60,8 +58,7 @@ public class ProcessBase : System.Web.UI.UserControl, IProcess
     {
         get
         {
-            string functionReturnValue = default(string);
-            return functionReturnValue;
+            return null;
         }
     }
 
@@ -69,8 +66,7 @@ public class ProcessBase : System.Web.UI.UserControl, IProcess
     {
         get
         {
-            string functionReturnValue = default(string);
-            return functionReturnValue;
+            return null;
         }
     }
 
