@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using Microsoft.VisualBasic;
 
 public abstract class DynamicControlHost : System.Web.UI.UserControl
 {
