@@ -35,7 +35,7 @@ namespace utils
 
             // Lists every posted form key and value, including the host's protected step field.
             for (I = 0; I <= context.Request.Form.Count - 1; I++)
-                System.Diagnostics.Debug.WriteLine(context.Request.Form.GetKey(I) + " --- " + context.Request.Form[I].ToString());
+                System.Diagnostics.Debug.WriteLine(context.Request.Form.GetKey(I) + " --- " + context.Request.Form[I]);
     
         }
     }
